@@ -16,5 +16,5 @@ public class WebviewEngine : MonoBehaviour
 		sInstance = this;
 	}
 
-	public void openWebview() { }
+	public void openWebview() { Instantiate(mWebviewPrefab); }
 }
